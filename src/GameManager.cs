@@ -85,7 +85,7 @@ public class GameManager : MonoBehaviour
 
 		if (UI == null)
 		{
-			UI = GameObject.Find("UI");
+			UI = GameObject.Find("UI(Clone)");
 		}
 
 		if (weaponMode == 1 || weaponMode == 2)
@@ -148,9 +148,8 @@ public class GameManager : MonoBehaviour
 		}
 		else
 		{
-			// If LifePanel is not found, this calls itself again right away with no exit, so the
-			// panel must be active when a reward arrives.
-			Lifesuccess();
+			// If LifePanel is not active yet, this tries again 2 seconds later, as Getjoystick does.
+			Invoke("Lifesuccess", 2);
 		}
 	}
 	public void Skip()

@@ -268,6 +268,7 @@ public class Mainmenu : MonoBehaviour
 		{
 			Soundobj.Play();
 		}
+		AdsTest.ShowUnityRewardedvideo();
 	}
 	public void Leaderboard()
 	{
@@ -275,6 +276,7 @@ public class Mainmenu : MonoBehaviour
 		{
 			Soundobj.Play();
 		}
+		Social.ShowLeaderboardUI();
 	}
 	public void Sound()
 	{

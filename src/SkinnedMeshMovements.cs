@@ -26,9 +26,10 @@ public class SkinnedMeshMovements : MonoBehaviour {
 		transform.rotation = Quaternion.LookRotation(move);		
 		rigidBody.velocity = move;
 
-		// Once y is dropped, the magnitude falls below 1 only when the target is almost directly
-		// above or below, so this is rarely true. With speed 3 and a flat offset it stays at 3.
-		if(move.magnitude < 1f)
+		// Arrived once the waypoint is less than 1 away on the ground plane.
+		Vector3 offset = waypoints[index].position - transform.position;
+		offset.y = 0;
+		if(offset.magnitude < 1f)
 		NewDestination();
 		
 	}
