@@ -169,7 +169,7 @@ public static class Example
 		menu.Levels = Enumerable.Range(0, 20).Select(i => Make<Button>("Level" + i, menu.Panels[2]).gameObject).ToArray();
 		foreach (GameObject level in menu.Levels)
 		{
-			Make("Lock", level);
+			Make(level.name + "Lock", level);
 		}
 	}
 	static void BuildLevel()
