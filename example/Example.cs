@@ -68,15 +68,15 @@ public static class Example
 		{
 			Show();
 		}
-		else if (GameObject.Find(words[0]) == null)
+		else if (GameObject.Find(words[0]) is GameObject target)
 		{
-			Console.WriteLine("No active object " + words[0]);
+			object arg = words.Length < 3 ? null : int.TryParse(words[2], out int number) ? number : words[2];
+			target.SendMessage(words[1], arg);
+			Engine.Frame();
 		}
 		else
 		{
-			object arg = words.Length < 3 ? null : int.TryParse(words[2], out int number) ? number : words[2];
-			GameObject.Find(words[0]).SendMessage(words[1], arg);
-			Engine.Frame();
+			Console.WriteLine("No active object " + words[0]);
 		}
 	}
 	static void Show()

@@ -46,12 +46,12 @@ namespace UnityEngine
 				script.awoken = true;
 				script.Message("Awake");
 			}
-			foreach (MonoBehaviour script in scripts.Where(s => !s.started && s.enabled && s.gameObject.activeInHierarchy && !s.destroyed))
+			foreach (MonoBehaviour script in scripts.Where(s => !s.started && s.live))
 			{
 				script.started = true;
 				script.Message("Start");
 			}
-			foreach (MonoBehaviour script in scripts.Where(s => s.enabled && s.gameObject.activeInHierarchy && !s.destroyed))
+			foreach (MonoBehaviour script in scripts.Where(s => s.live))
 			{
 				script.Message("Update");
 			}
@@ -179,6 +179,8 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool awoken, started;
+		/// <summary>Gets Start and Update: enabled, on an active object, and not destroyed.</summary>
+		internal bool live => enabled && gameObject.activeInHierarchy && !destroyed;
 
 		/// <summary>Calls the method of that name after that many seconds of game time.</summary>
 		public void Invoke(string methodName, float time) => Engine.invokes.Add((Time.time + time, this, methodName));
