@@ -177,7 +177,7 @@ public class GameManager : MonoBehaviour
 		}
 		// Until the last mode and level are unlocked, the selection is replaced by the highest
 		// unlocked mode and level, which overrides the step above.
-		if (PlayerPrefs.GetInt("Unlockedmode") != 3 && PlayerPrefs.GetInt("UnlockedLevels") != 4)
+		if (PlayerPrefs.GetInt("Unlockedmode") != 3 || PlayerPrefs.GetInt("UnlockedLevels") != 4)
 		{
 			PlayerPrefs.SetInt("Selectedmode", PlayerPrefs.GetInt("Unlockedmode"));
 			PlayerPrefs.SetInt("Selectedlevel", PlayerPrefs.GetInt("UnlockedLevels"));

@@ -121,7 +121,7 @@ public class LevelTests : SceneTest
 		Assert.Equal((3, 3), Next(3, 4, 3, 2));
 		Assert.Equal((2, 0), Next(3, 4, 1, 4));
 		Assert.Equal((3, 4), Next(3, 4, 3, 4));
-		Assert.Equal((0, 3), Next(1, 4, 0, 2));
+		Assert.Equal((1, 4), Next(1, 4, 0, 2));
 		Assert.Equal((1, 2), Next(1, 2, 0, 0));
 	}
 
