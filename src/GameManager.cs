@@ -139,10 +139,10 @@ public class GameManager : MonoBehaviour
 	public void Lifesuccess()
 	{
 		Map.SetActive(true);
-		GameObject Player = GameObject.Find("LifePanel");
-		if (Player != null)
+		GameObject LifePanel = GameObject.Find("LifePanel");
+		if (LifePanel != null)
 		{
-			Player.SetActive(false);
+			LifePanel.SetActive(false);
 			PlayerSpawnPoint._instance.Givelife();
 			Joystick.SetActive(true);
 		}

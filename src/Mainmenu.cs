@@ -61,9 +61,9 @@ public class Mainmenu : MonoBehaviour
 	}
 	void waitmin()
 	{
-		GameObject Player = GameObject.Find("ExplosionMobile");
-		if (Player != null)
-		{ Destroy(Player); }
+		GameObject Explosion = GameObject.Find("ExplosionMobile");
+		if (Explosion != null)
+		{ Destroy(Explosion); }
 
 		if (PlayerPrefs.GetInt("Music", 0) == 1)
 		{
