@@ -120,7 +120,7 @@ public class GameManager : MonoBehaviour
 	{
 		Map.SetActive(true);
 		Joystick.SetActive(true);
-		Pausepanel.SetActive(false); ;
+		Pausepanel.SetActive(false);
 		Time.timeScale = 1f;
 	}
 	public void Restart()
@@ -205,7 +205,6 @@ public class GameManager : MonoBehaviour
 		Scoreanim.SetActive(true);
 		Scoreanim.GetComponent<Animator>().enabled = true;
 		Scoreanim.GetComponent<UnityEngine.UI.Text>().text = "+" + addscoreval;
-		;
 		// Hides the "+N" popup after half a second of scaled time.
 		Invoke("Wait", 0.5f);
 	}
