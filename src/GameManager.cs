@@ -60,11 +60,11 @@ public class GameManager : MonoBehaviour
 		// being destroyed or spawning late.
 		if (Camera[0] == null)
 		{
-			Camera[0] = GameObject.FindGameObjectWithTag("MainCamera").gameObject.transform.GetChild(0).gameObject;
+			Camera[0] = GameObject.FindGameObjectWithTag("MainCamera").transform.GetChild(0).gameObject;
 		}
 		if (Camera[1] == null)
 		{
-			Camera[1] = GameObject.FindGameObjectWithTag("MainCamera").gameObject.transform.GetChild(1).gameObject;
+			Camera[1] = GameObject.FindGameObjectWithTag("MainCamera").transform.GetChild(1).gameObject;
 		}
 		if (Map == null)
 		{
