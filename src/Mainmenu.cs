@@ -125,7 +125,7 @@ public class Mainmenu : MonoBehaviour
 		// 2 level 1 unlocks buttons 0 to 11. Levels must hold at least 20 entries.
 		int LevelvalueUnlocked = PlayerPrefs.GetInt("Unlockedmode", 0) * 5;
 		print(PlayerPrefs.GetInt("Unlockedmode", 0) + " " + LevelvalueUnlocked + " " + PlayerPrefs.GetInt("UnlockedLevels", 0));
-		for (int i = 0; i <= 19;)
+		for (int i = 0; i <= 19; i++)
 		{
 			if (PlayerPrefs.GetInt("UnlockedLevels", 0) + LevelvalueUnlocked >= i)
 			{
@@ -138,7 +138,6 @@ public class Mainmenu : MonoBehaviour
 				// Child 0 of each level button is its lock overlay.
 				Levels[i].transform.GetChild(0).gameObject.SetActive(true);
 			}
-			i++;
 		}
 		AdsTest._ShowAdmobIntertitial();
 	}
